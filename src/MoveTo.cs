@@ -1,0 +1,5 @@
+/// <summary>
+/// NextLevelController holds one and uses nothing of it.
+/// </summary>
+public class MoveTo {
+}
