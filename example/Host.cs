@@ -58,7 +58,7 @@ public class Host {
 			g.AddComponent<ParticleSystem> ();
 			if (parts.Length > 1) {
 				tk2dButton button = g.AddComponent<tk2dButton> ();
-				button.targetObject = objects.Count > 0 ? objects[0] : g;
+				button.targetObject = objects[0];
 				button.messageName = parts[1].TrimEnd ('#');
 				if (parts[1].EndsWith ("#")) button.messageValue = int.Parse (g.name.TrimStart ("abcdefghijklmnopqrstuvwxyz".ToCharArray ()));
 			}

@@ -50,9 +50,10 @@ public class Draggable : MonoBehaviour {
 	void OnMouseUp () {
 		if(GetComponent<Draggable>()!=this) return;
 		for(int i=0;i<drops.GetLength(0);i++){
+			if(drops[i,1]!=name) continue;
 			Component script=(Component)FindObjectOfType(System.Type.GetType(drops[i,0]));
 			GameObject target=GameObject.Find(drops[i,2]);
-			if(!script||drops[i,1]!=name||!target) continue;
+			if(!script||!target) continue;
 			BoxCollider box=target.GetComponent<BoxCollider>();
 			if(!box||!box.enabled||!box.bounds.Contains(transform.position)) continue;
 			// The bowl scene takes one scoop at a time: a1 stays true until the scoop is delivered.

@@ -82,8 +82,10 @@ public class iTween : MonoBehaviour {
 	void Update () {
 		if (paused) return;
 		if (!running) {
-			delay -= Engine.frame;
-			if (delay > -Engine.frame + 0.0001f) return;
+			if (delay > 0.0001f) {
+				delay -= Engine.frame;
+				return;
+			}
 			begin ();
 		}
 		elapsed += Engine.frame;
@@ -93,7 +95,7 @@ public class iTween : MonoBehaviour {
 		elapsed = 0;
 		LoopType loop = args.ContainsKey ("looptype") ? (LoopType)args["looptype"] : LoopType.none;
 		if (loop == LoopType.none) Destroy (this);
-		if (loop == LoopType.loop) apply (0);
+		if (loop == LoopType.loop && type != "shake") apply (0);
 		if (loop == LoopType.pingPong && type != "shake") {
 			Vector3 swap = from;
 			from = to;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -106,8 +107,8 @@ public class SceneTests {
 
 	[Fact]
 	public void disabledButtonsSendNothingAndTheStripLocksAtItsEnds () {
-		string output = play ("Scene7", "tap s4\nwait 0.5\n" + string.Concat (System.Linq.Enumerable.Repeat ("tap nextbtn\nwait 0.3\n", 6))
-			+ "show objectsparent\nshow nextbtn\n" + string.Concat (System.Linq.Enumerable.Repeat ("tap backbtn\nwait 0.3\n", 6)) + "show objectsparent\nshow backbtn");
+		string output = play ("Scene7", "tap s4\nwait 0.5\n" + string.Concat (Enumerable.Repeat ("tap nextbtn\nwait 0.3\n", 6))
+			+ "show objectsparent\nshow nextbtn\n" + string.Concat (Enumerable.Repeat ("tap backbtn\nwait 0.3\n", 6)) + "show objectsparent\nshow backbtn");
 		Assert.Equal (0, PlayScene.parnum);
 		Assert.Matches (@"objectsparent position 10.00 .*\nnextbtn position .* button no ", output);
 		Assert.Matches (@"objectsparent position 0.00 .*\nbackbtn position .* button no ", output);
