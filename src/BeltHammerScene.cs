@@ -56,7 +56,10 @@ public class BeltHammerScene : MonoBehaviour {
 	}
 	void stophammer(){
 		iTween.Stop(GameObject.Find("hammer"));
-		GameObject.Find("hammer").AddComponent<Draggable>();
+		// stophammer runs after each item; the hammer keeps the Draggable it was given the first time.
+		if(!GameObject.Find("hammer").GetComponent<Draggable>()){
+			GameObject.Find("hammer").AddComponent<Draggable>();
+		}
 		GameObject.Find("hammer").GetComponent<BoxCollider>().enabled=true;
 		GameObject.Find("checkcol").GetComponent<BoxCollider>().enabled=true;
 		GameObject.Find("hammer").AddComponent<ArrowEffect>();

@@ -54,8 +54,10 @@ public class ClayBowlScene : MonoBehaviour {
 			GameObject.Find("col").GetComponent<BoxCollider>().enabled=false;
 			GameManager.Instance.a1 = false;
 		}
-		// This runs on every pass, so obj collects one more Draggable each time.
-		GameObject.Find("obj").AddComponent<Draggable>();
+		// This runs on every pass, so obj is given a Draggable only on the first.
+		if(!GameObject.Find("obj").GetComponent<Draggable>()){
+			GameObject.Find("obj").AddComponent<Draggable>();
+		}
 		GameObject.Find("obj").GetComponent<BoxCollider>().enabled=true;
 		// jellyeffect is added once; later passes only resume its paused tween instead of adding a
 		// second copy.

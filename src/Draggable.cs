@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The player drags its object and drops it where the scene expects. A drop inside the enabled box of
 /// its row's target sends the row's message, with the dragged object's name, to the scene script; any
-/// other drop puts the object back where it was picked up. The scripts add one on every pass, so an
-/// object may hold several: only the first acts.
+/// other drop puts the object back where it was picked up.
 /// </summary>
 public class Draggable : MonoBehaviour {
 	/// <summary>
@@ -39,16 +38,13 @@ public class Draggable : MonoBehaviour {
 	};
 	Vector3 startposition;
 	void OnMouseDown () {
-		if(GetComponent<Draggable>()!=this) return;
 		startposition=transform.position;
 		iTween.Pause(gameObject);
 	}
 	void OnMouseDrag () {
-		if(GetComponent<Draggable>()!=this) return;
 		transform.position=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	}
 	void OnMouseUp () {
-		if(GetComponent<Draggable>()!=this) return;
 		for(int i=0;i<drops.GetLength(0);i++){
 			if(drops[i,1]!=name) continue;
 			Component script=(Component)FindObjectOfType(System.Type.GetType(drops[i,0]));

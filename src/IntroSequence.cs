@@ -28,9 +28,9 @@ public class IntroSequence : MonoBehaviour {
 		iTween.RotateTo (GameObject.Find ("item1"), iTween.Hash ("z", 0.0f, "time", 0.2f, "easetype", iTween.EaseType.linear));
 	}
 	void itemDg(){
-		// Draggable is added again on every round, so a replayed item1 can end up holding more
-		// than one.
-		GameObject.Find ("item1").AddComponent<Draggable> ();
+		if (!GameObject.Find ("item1").GetComponent<Draggable> ()) {
+			GameObject.Find ("item1").AddComponent<Draggable> ();
+		}
 		// On a replay jellyeffect is already attached, so it is resumed instead of being added a
 		// second time.
 		if (!GameObject.Find ("item1").GetComponent<jellyeffect> ()) {
@@ -60,8 +60,9 @@ public class IntroSequence : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("obj"),iTween.Hash("x",-4.752728f,"y",-1.590975f,"time",1.0f,"easetype",iTween.EaseType.spring,"oncomplete","objD","oncompletetarget",this.gameObject));
 	}
 	void objD(){
-		GameObject.Find ("obj").AddComponent<Draggable> ();
-		GameObject.Find ("obj").AddComponent<jellyeffect> ();
+		if (!GameObject.Find ("obj").GetComponent<Draggable> ()) {
+			GameObject.Find ("obj").AddComponent<Draggable> ();
+		}
 		GameObject.Find ("random" + Random.Range (1, 15)).GetComponent<AudioSource> ().Play ();
 		if (!GameObject.Find ("obj").GetComponent<jellyeffect> ()) {
 			GameObject.Find ("obj").AddComponent<jellyeffect> ();
@@ -89,8 +90,9 @@ public class IntroSequence : MonoBehaviour {
 		GameObject.Find ("drillsound").GetComponent<AudioSource> ().Stop ();
 	}
 	void hintD(){
-		GameObject.Find ("hint1").AddComponent<Draggable> ();
-		GameObject.Find ("hint1").AddComponent<jellyeffect> ();
+		if (!GameObject.Find ("hint1").GetComponent<Draggable> ()) {
+			GameObject.Find ("hint1").AddComponent<Draggable> ();
+		}
 		GameObject.Find ("random" + Random.Range (1, 15)).GetComponent<AudioSource> ().Play ();
 		if (!GameObject.Find ("hint1").GetComponent<jellyeffect> ()) {
 			GameObject.Find ("hint1").AddComponent<jellyeffect> ();

@@ -55,8 +55,13 @@ public class MachineSceneController : MonoBehaviour {
 		// Only the first door opening makes the raw item draggable; after the conversion the
 		// decoration is handed out instead.
 		if(!a1){
-			GameObject.Find("object1").AddComponent<Draggable>();
-			GameObject.Find("object1").AddComponent<jellyeffect>();
+			// object1 is reused each round and keeps both, so later rounds resume its paused wobble.
+			if(!GameObject.Find("object1").GetComponent<Draggable>()){
+				GameObject.Find("object1").AddComponent<Draggable>();
+				GameObject.Find("object1").AddComponent<jellyeffect>();
+			}else{
+				iTween.Resume(GameObject.Find("object1"));
+			}
 		}
 		GameObject.Find ("random"+Random.Range(1,15)).GetComponent<AudioSource> ().Play ();
 	}
@@ -91,8 +96,12 @@ public class MachineSceneController : MonoBehaviour {
 		Invoke("changedeco",0.8f);
 	}
 	void decoDg(){
-		GameObject.Find ("deco1").AddComponent<Draggable> ();
-		GameObject.Find ("deco1").AddComponent<jellyeffect> ();
+		if (!GameObject.Find ("deco1").GetComponent<Draggable> ()) {
+			GameObject.Find ("deco1").AddComponent<Draggable> ();
+			GameObject.Find ("deco1").AddComponent<jellyeffect> ();
+		} else {
+			iTween.Resume (GameObject.Find ("deco1"));
+		}
 		// Cleared so the next round's first door opening gives a draggable item again.
 		a1= false;
 		GameObject.Find ("random"+Random.Range(1,15)).GetComponent<AudioSource> ().Play ();

@@ -190,10 +190,13 @@ public class PlayScene : MonoBehaviour {
 		// itemcounter goes 1 to 3 and selects which "itemN" is made draggable.
 		itemcounter++;
 		beltstop1 ();
-		// Draggable and jellyeffect are added on every item round, so the reused object builds up
-		// extra copies.
-		GameObject.Find("item"+itemcounter).AddComponent<Draggable>();
-		GameObject.Find("item"+itemcounter).AddComponent<jellyeffect>();
+		// The reused object keeps both from the first round, so later rounds resume its paused wobble.
+		if(!GameObject.Find("item"+itemcounter).GetComponent<Draggable>()){
+			GameObject.Find("item"+itemcounter).AddComponent<Draggable>();
+			GameObject.Find("item"+itemcounter).AddComponent<jellyeffect>();
+		}else{
+			iTween.Resume(GameObject.Find("item"+itemcounter));
+		}
 	
 
 	}

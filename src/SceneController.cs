@@ -63,10 +63,13 @@ public class SceneController : MonoBehaviour
 	
 	private void objectD()
 	{
-		GameObject.Find("object").AddComponent<Draggable>();
+		if (!GameObject.Find("object").GetComponent<Draggable>())
+		{
+			GameObject.Find("object").AddComponent<Draggable>();
+		}
 		GameObject.Find("object").GetComponent<BoxCollider>().enabled = true;
 		// The jelly component is added only if missing, because this runs on each of the first
-		// three returns. Draggable is added again on every return.
+		// three returns. So is Draggable, above.
 		if (!GameObject.Find("object").GetComponent<jellyeffect>())
 		{
 			GameObject.Find("object").AddComponent<jellyeffect>();
@@ -381,7 +384,7 @@ public class SceneController : MonoBehaviour
 	
 	private IEnumerator startwater()
 	{
-		while (GameObject.Find("stone3").GetComponent<tk2dSprite>().color.a >= 0f)
+		while (GameObject.Find("stone2").GetComponent<tk2dSprite>().color.a >= 0f)
 		{
 			yield return new WaitForSeconds(0.05f);
 			GameObject.Find("stone2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("stone2").GetComponent<tk2dSprite>().color.a - 0.015f);

@@ -72,8 +72,13 @@ public class SceneTests {
 
 	[Fact]
 	public void scene7PaintsWithTheChosenColourAndAsksForScene8 () {
-		string output = play ("Scene7", "tap nextbtn\nwait 0.5\ntap s4\nwait 5\nshow bowllayer\ndrag bowl col\nwait 8\ndrag tool col\nwait 6\n"
-			+ "drag item1 hint1\nwait 2.5\ndrag item2 hint2\nwait 2.5\ndrag item3 hint3\nwait 10\nshow changehint2\n"
+		string items = "tap nextbtn\nwait 0.5\ntap s4\nwait 5\nshow bowllayer\ndrag bowl col\nwait 8\ndrag tool col\nwait 6\n"
+			+ "drag item1 hint1\nwait 2.5\ndrag item2 hint2\nwait 2.5\ndrag item3 hint3\nwait 10\n";
+		// One object comes back as item2 and item3: it ends with one Draggable and one jellyeffect.
+		play ("Scene7", items);
+		Assert.Single (UnityEngine.GameObject.Find ("item3").GetComponents<Draggable> ());
+		Assert.Single (UnityEngine.GameObject.Find ("item3").GetComponents<jellyeffect> ());
+		string output = play ("Scene7", items + "show changehint2\n"
 			+ "drag changehint1 hintt1\nwait 4\ndrag changehint2 hintt2\nwait 4\ndrag changehint3 hintt3\nwait 4\ntap next");
 		Assert.Equal (4, PlayScene.parnum);
 		Assert.Matches (@"bowllayer position .* sprite color4 ", output);
@@ -99,7 +104,7 @@ public class SceneTests {
 		// Onto the wrong object, onto col while it is off for the scoop, and a second scoop before the
 		// delivery: each time obj is back where it was picked up, where a taken drop would leave it.
 		Assert.Equal (5, Regex.Matches (output, @"obj position 0.54 0.71 ").Count);
-		// obj holds two Draggables by the delivery, which grows firstani once.
+		// The delivery grows firstani once.
 		Assert.Matches (@"firstani position \S+ \S+ scale 0.33 0.33 ", output);
 		output = play ("Scene6", "wait 2\ndrag item1 hint1\nshow item1\nshow hint1");
 		Assert.Matches (@"item1 position .* alpha 0.00 .*\nhint1 position .* alpha 1.00 ", output);
