@@ -125,7 +125,7 @@ public class BeltHammerScene : MonoBehaviour {
 	}
 	void secondcheck(){
 		iTween.RotateTo(GameObject.Find("hammer"),iTween.Hash("z",-67.73f,"time",0.2f,"easetype",iTween.EaseType.linear,"loopType",iTween.LoopType.pingPong,"oncomplete","hammersoundplay1","oncompletetarget",gameObject));
-		// itemcounter is 2 only on the third check, since firstitemsucces1 raises it once after
+		// itemcounter is 2 only on the third check, since firstitemsuccess1 raises it once after
 		// each of the first two checks.
 		if(itemcounter==2){
 			Invoke("breakitem",1f);
@@ -150,26 +150,26 @@ public class BeltHammerScene : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("hammer"),iTween.Hash("x",0.2349216f,"y",1.037038f,"time",1f,"easetype",iTween.EaseType.linear));
 		}
 		else{
-			iTween.MoveTo(GameObject.Find("hammer"),iTween.Hash("x",0.2349216f,"y",1.037038f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","camermoveahead1","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find("hammer"),iTween.Hash("x",0.2349216f,"y",1.037038f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","cameramoveahead1","oncompletetarget",gameObject));
 		}
 	}
-	void camermoveahead1(){
-		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",4.25f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsucces1","oncompletetarget",gameObject));
+	void cameramoveahead1(){
+		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",4.25f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsuccess1","oncompletetarget",gameObject));
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
-	void firstitemsucces1(){
+	void firstitemsuccess1(){
 		// The counter is raised before the lookup, so the first pass moves hint1 and the second
 		// hint2.
 		itemcounter++;
-		iTween.MoveTo(GameObject.Find("hint"+itemcounter),iTween.Hash("x",4.41f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsucces2","oncompletetarget",gameObject));
+		iTween.MoveTo(GameObject.Find("hint"+itemcounter),iTween.Hash("x",4.41f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsuccess2","oncompletetarget",gameObject));
 		beltstart2();
 	}
-	void firstitemsucces2(){
-		iTween.MoveTo(GameObject.Find("hint"+itemcounter),iTween.Hash("x",7.581483f,"y",0.4051641f,"time",2f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsucces3","oncompletetarget",gameObject));
+	void firstitemsuccess2(){
+		iTween.MoveTo(GameObject.Find("hint"+itemcounter),iTween.Hash("x",7.581483f,"y",0.4051641f,"time",2f,"easetype",iTween.EaseType.linear,"oncomplete","firstitemsuccess3","oncompletetarget",gameObject));
 		iTween.RotateTo(GameObject.Find("hint"+itemcounter),iTween.Hash("z",31.5f,"time",1f,"easetype",iTween.EaseType.linear));
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
-	void firstitemsucces3(){
+	void firstitemsuccess3(){
 		iTween.MoveTo(GameObject.Find("hint"+itemcounter),iTween.Hash("x",10.73f,"time",1f,"easetype",iTween.EaseType.linear,"oncomplete","cameramoveback1","oncompletetarget",gameObject));
 		iTween.RotateTo(GameObject.Find("hint"+itemcounter),iTween.Hash("z",0f,"time",0.5f,"easetype",iTween.EaseType.linear));
 	}

@@ -71,13 +71,13 @@ public class IntroSequence : MonoBehaviour {
 		}
 	}
 	public void drill(){
-		// Shakes very quickly with pingPong looping, which never ends by itself; stopdril stops it
+		// Shakes very quickly with pingPong looping, which never ends by itself; stopdrill stops it
 		// after 3 seconds.
 		iTween.ShakeRotation(GameObject.Find("obj"),iTween.Hash("z",-2.0f,"loopType",iTween.LoopType.pingPong,"time",0.01f,"easeType",iTween.EaseType.linear));
-		Invoke ("stopdril", 3.0f);
+		Invoke ("stopdrill", 3.0f);
 		GameObject.Find ("drillsound").GetComponent<AudioSource> ().Play ();
 	}
-	void stopdril(){
+	void stopdrill(){
 		// iTween.Stop also cancels any other tween on obj, and the rotation is then zeroed because
 		// the shake leaves it off angle.
 		iTween.Stop (GameObject.Find ("obj"));
