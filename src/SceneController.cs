@@ -109,7 +109,7 @@ public class SceneController : MonoBehaviour
 	
 	public void moveitem()
 	{
-		// A pingPong loop fires oncomplete at the end of each swing. incrasescale therefore runs
+		// A pingPong loop fires oncomplete at the end of each swing. hammerstroke therefore runs
 		// once per half-cycle, and the counter parity tells the down stroke from the return.
 		iTween.RotateTo(GameObject.Find("item1"), iTween.Hash(new object[]
 		{
@@ -124,13 +124,13 @@ public class SceneController : MonoBehaviour
 			"loopType",
 			iTween.LoopType.pingPong,
 			"oncomplete",
-			"incrasescale",
+			"hammerstroke",
 			"oncompletetarget",
 			base.gameObject
 		}));
 	}
 	
-	private IEnumerator incrasescale()
+	private IEnumerator hammerstroke()
 	{
 		this.counter++;
 		// Odd calls crack the stone and end the hammering. Even calls only silence the hammer.
