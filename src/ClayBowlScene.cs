@@ -6,17 +6,17 @@ using System.Xml.Serialization;
 /// </summary>
 public class ClayBowlScene : MonoBehaviour {
 	int counter;
-	float xvalue,yvalue,xvalue1,yvalue1;
-	int btnfalsecounter;
-	int btncounter;
+	float firstaniscalex,firstaniscaley,stonescalex,stonescaley;
+	int platecounter;
+	int pourcounter;
 	// Use this for initialization
 	void Start () {
-		btnfalsecounter=0;
-		xvalue=0;
-		yvalue=0;
-		xvalue1=1;
-		yvalue1=1;
-		btncounter=0;
+		platecounter=0;
+		firstaniscalex=0;
+		firstaniscaley=0;
+		stonescalex=1;
+		stonescaley=1;
+		pourcounter=0;
 		GameManager.Instance.a1 = false;
 		counter=0;
 		// The drop collider stays off until objD has run an even number of times, so the first
@@ -73,13 +73,13 @@ public class ClayBowlScene : MonoBehaviour {
 	/// ten calls would take the scale below zero.
 	/// </summary>
 	public void movebowl(){
-		xvalue1-=0.1f;
-		yvalue1-=0.1f;
+		stonescalex-=0.1f;
+		stonescaley-=0.1f;
 		iTween.MoveTo(GameObject.Find("obj"),iTween.Hash("x",0.5370672f,"y",0.7067036f,"time",1f,"easetype",iTween.EaseType.spring));
 		// objD runs when the camera arrives, not when the bowl does, so the camera move is what
 		// advances the scene.
 		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",3.50f,"time",1.5f,"easetype",iTween.EaseType.linear,"oncomplete","objD","oncompletetarget",gameObject));
-		iTween.ScaleTo(GameObject.Find("stone"),iTween.Hash("x",xvalue1,"y",yvalue1,"time",0.5f,"easetype",iTween.EaseType.linear));
+		iTween.ScaleTo(GameObject.Find("stone"),iTween.Hash("x",stonescalex,"y",stonescaley,"time",0.5f,"easetype",iTween.EaseType.linear));
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
 	public void objectmove(){
@@ -94,8 +94,8 @@ public class ClayBowlScene : MonoBehaviour {
 	/// full size.
 	/// </summary>
 	void backrot(){
-		xvalue +=0.33f; yvalue+=0.33f;
-		iTween.ScaleTo(GameObject.Find("firstani"),iTween.Hash("x",xvalue,"y",yvalue,"time",0.5f,"easetype",iTween.EaseType.spring,"oncomplete","clayhide","oncompletetarget",gameObject));
+		firstaniscalex +=0.33f; firstaniscaley+=0.33f;
+		iTween.ScaleTo(GameObject.Find("firstani"),iTween.Hash("x",firstaniscalex,"y",firstaniscaley,"time",0.5f,"easetype",iTween.EaseType.spring,"oncomplete","clayhide","oncompletetarget",gameObject));
 	}
 	void clayhide(){
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
@@ -105,10 +105,10 @@ public class ClayBowlScene : MonoBehaviour {
 		GameObject.Find("objfront").transform.localPosition=new Vector2(-0.5637468f,-0.5263056f);
 		GameObject.Find("obj").GetComponent<tk2dSprite>().SortingOrder = 10;
 		GameObject.Find("objfront").GetComponent<tk2dSprite>().SortingOrder = 11;
-		btncounter++;
+		pourcounter++;
 		// The first two pours return the bowl for another round; the third sends it off screen and
 		// unlocks the plate.
-		if(btncounter<=2){
+		if(pourcounter<=2){
 			iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",-1.96f,"time",1.5f,"easetype",iTween.EaseType.linear));
 			iTween.RotateTo(GameObject.Find("obj"),iTween.Hash("z",0f,"time",1f,"easetype",iTween.EaseType.easeInOutElastic,"oncomplete","backobject","oncompletetarget",gameObject));
 		}
@@ -133,15 +133,15 @@ public class ClayBowlScene : MonoBehaviour {
 	/// again.
 	/// </summary>
 	void platebtn(){ 
-		btnfalsecounter++;
-		if(btnfalsecounter==1){
+		platecounter++;
+		if(platecounter==1){
 			GameObject.Find("firstani").transform.localScale=new Vector2(1,1);
 			GameObject.Find("firstani").GetComponent<tk2dSpriteAnimator>().Play();
 			GameObject.Find("plate").GetComponent<tk2dSpriteAnimator>().Play();
 			GameObject.Find("colorbox").AddComponent<Draggable>();
 			GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 		}
-		if(btnfalsecounter==2){
+		if(platecounter==2){
 			GameObject.Find("plate").GetComponent<tk2dSpriteAnimator>().Stop();
 			GameObject.Find("sixthani").GetComponent<tk2dSpriteAnimator>().Stop();
 			GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color=new Color(1,1,1,0);
