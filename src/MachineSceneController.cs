@@ -14,7 +14,7 @@ public class MachineSceneController : MonoBehaviour {
 	/// True once the item has been turned into its decoration, until the decoration becomes
 	/// draggable.
 	/// </summary>
-	bool a1;
+	bool decochanged;
 	/// <summary>
 	/// Finished rounds; the third resetscene call ends the game.
 	/// </summary>
@@ -22,7 +22,7 @@ public class MachineSceneController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		endcounter = 0;
-		a1 = false;
+		decochanged = false;
 		machinecounter = 0;
 		beltstop2 ();
 		// End buttons start with no collider so they can't be tapped early; stopbtn adds fresh
@@ -54,7 +54,7 @@ public class MachineSceneController : MonoBehaviour {
 	void objDg(){
 		// Only the first door opening makes the raw item draggable; after the conversion the
 		// decoration is handed out instead.
-		if(!a1){
+		if(!decochanged){
 			// object1 is reused each round and keeps both, so later rounds resume its paused wobble.
 			if(!GameObject.Find("object1").GetComponent<Draggable>()){
 				GameObject.Find("object1").AddComponent<Draggable>();
@@ -73,7 +73,7 @@ public class MachineSceneController : MonoBehaviour {
 			iTween.MoveTo (GameObject.Find ("front2"), iTween.Hash ("x", 1.45f, "time", 1f, "easetype", iTween.EaseType.spring,"oncomplete","objDg","oncompletetarget",this.gameObject));
 			// After the conversion the camera also pans to the output side, where decoDg makes the
 			// decoration draggable.
-			if(a1){
+			if(decochanged){
 				iTween.MoveTo (GameObject.Find ("tk2dCamera"), iTween.Hash ("x", 3.68f, "time", 2f, "easetype", iTween.EaseType.linear,"oncomplete","decoDg","oncompletetarget",this.gameObject));
 			}
 		}
@@ -103,13 +103,13 @@ public class MachineSceneController : MonoBehaviour {
 			iTween.Resume (GameObject.Find ("deco1"));
 		}
 		// Cleared so the next round's first door opening gives a draggable item again.
-		a1= false;
+		decochanged= false;
 		GameObject.Find ("random"+Random.Range(1,15)).GetComponent<AudioSource> ().Play ();
 	}
 	void changedeco(){
 		//機械内演出
 		GameObject.Find ("deco1").GetComponent<tk2dSprite> ().SetSprite (GameObject.Find ("deco1").GetComponent<tk2dSprite> ().Collection.GetSpriteIdByName ("deco" + PlayScene.parnum));
-		a1 = true;
+		decochanged = true;
 		// Resets object1 off-screen at the belt start with full alpha for the next round.
 		GameObject.Find ("object1").transform.localScale = new Vector2 (0.9f,0.9f);
 		GameObject.Find ("object1").transform.localPosition = new Vector2 (-10.2f,-1.095841f);
