@@ -1,5 +1,6 @@
-// Stand-in for Unity's player: it creates a scene's named objects and its scene script (engine scenes are
-// not written), lets game time pass, and passes the player's taps and drags on to the engine stand-in.
+// Stand-in for Unity's player: it creates a scene's named objects and its scene script (Unity's scene
+// files are not here), lets game time pass, and passes the player's taps and drags on to the engine
+// stand-in.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class NextLevelController : MonoBehaviour {
 
 	/// <summary>
-	/// moveobj is not read in the code shown.
+	/// Nothing reads moveobj.
 	/// </summary>
 	private MoveTo moveobj = new MoveTo ();
 	// Use this for initialization
